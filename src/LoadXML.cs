@@ -1,0 +1,53 @@
+using UnityEngine;
+using System.Collections;
+using System.Xml;
+using System.Collections.Generic;
+
+public class LoadXML : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start ()
+	{
+		Debug.Log("NETWORK: "+PlayerPrefs.GetInt("NETWORK") );
+		if(PlayerPrefs.GetInt("NETWORK") ==0 ){
+			return;	
+		}
+		
+		StartCoroutine("StartLoadXML");
+		
+	}
+	
+	
+	IEnumerator StartLoadXML(){
+		string url = "http://www.gameserver.example/LifeOfBlackTiger/Info/ServerInfo.xml";
+		
+		WWW www = new WWW(url);
+		yield return www;
+		
+		if (www.error == null)
+		{
+			XmlDocument xmlDoc = new XmlDocument();
+			xmlDoc.XmlResolver = null;
+			xmlDoc.LoadXml(www.text.Trim());
+			XmlNodeList levelsList = xmlDoc.GetElementsByTagName("ROOM");
+			foreach (XmlNode levelInfo in levelsList)
+			{
+				XmlNodeList levelcontent = levelInfo.ChildNodes;	
+				foreach(XmlNode levelsItens in levelcontent){
+					if(levelsItens.Name == "COUNT"){
+						int count = System.Convert.ToInt16(levelsItens.InnerText);	
+						PlayerPrefs.SetInt("ROOM COUNT", count);
+						Debug.Log("ROOM COUNT: "+count);
+						
+						yield return true;
+					}
+				}
+			}
+		}
+		else
+		{
+			Debug.Log("ERROR: "+www.error);
+		}
+	}
+}
