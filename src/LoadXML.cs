@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 public class LoadXML : MonoBehaviour
 {
+	public string url = "http://www.gameserver.example/LifeOfBlackTiger/Info/ServerInfo.xml";
 
 	// Use this for initialization
 	void Start ()
@@ -20,7 +21,6 @@ public class LoadXML : MonoBehaviour
 	
 	
 	IEnumerator StartLoadXML(){
-		string url = "http://www.gameserver.example/LifeOfBlackTiger/Info/ServerInfo.xml";
 		
 		WWW www = new WWW(url);
 		yield return www;

@@ -15,6 +15,7 @@ public class Load_Server_Info : MonoBehaviour {
 	
 	public float SERVER_VERSION_ANDROID  = 1.0f;
 	public float SERVER_VERSION_IOS = 1.0f;
+	public string url = "http://www.gameserver.example/Dinos_Online/Dinos_Online_ServerInfo.xml";
 
 	public bool end_flag = false;
 	
@@ -46,7 +47,6 @@ public class Load_Server_Info : MonoBehaviour {
 	
 	
 	IEnumerator StartLoadXML(){
-		string url = "http://www.gameserver.example/Dinos_Online/Dinos_Online_ServerInfo.xml";
 		
 		WWW www = new WWW(url);
 		yield return www;

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class HUDRoot_Popup : MonoBehaviour {
+
+	static public GameObject go;
+	
+	void Awake(){
+		go = gameObject;
+	}
+}
