@@ -33,7 +33,7 @@ public class HackCheck : MonoBehaviour {
 		
 		Debug.Log("need_point: "+need_point);
 		
-		if(  heck_point	<  need_point+150  ){
+		if(  heck_point	>  need_point+150  ){
 			// 정상 사용자		
 			hack_flag = false;		
 		}else{

@@ -25,7 +25,7 @@ public class HackSearch : MonoBehaviour {
 	void Update () {
 	
 		
-		check_time += Time.fixedDeltaTime;				
+		check_time += Time.deltaTime;				
 
 
 	}

@@ -137,7 +137,7 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float fixedDeltaTime = 0.02f;
+		public static float deltaTime = 0.02f;
 	}
 
 	// Fetches the URL (http or file) when made.

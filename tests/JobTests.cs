@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -71,7 +72,9 @@ public class JobTests {
 
 	[Fact]
 	public void Server_info_branches() {
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		Load_Server_Info notNewer = LoadServerInfo(Url("server_info.xml"), 1.1f);
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Assert.True(notNewer.end_flag && !notNewer.Popup_Server_flag);
 		Assert.Null(GameObject.FindWithTag("Popup_Server"));
 
@@ -98,14 +101,13 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Hack_check_flags_points_from_need_point_plus_150() {
+	public void Hack_check_flags_need_point_plus_150_at_or_over_heck_point() {
 		HackCheck hackCheck = new GameObject("Player").AddComponent<HackCheck>();
-		hackCheck.need_point = 100;
-		hackCheck.heck_point = 249;
+		hackCheck.need_point = 1000;
 		hackCheck.Check_Hack();
 		Assert.False(hackCheck.hack_flag);
 
-		hackCheck.heck_point = 250;
+		hackCheck.heck_point = 1150;
 		hackCheck.Check_Hack();
 		Assert.True(hackCheck.hack_flag);
 	}
@@ -120,7 +122,7 @@ public class JobTests {
 
 		Assert.True(hackSearch.check_flag);
 		Assert.Equal(90f, typeof(HackSearch).GetField("need_point", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hackSearch));
-		Assert.Equal(2 * Time.fixedDeltaTime, hackSearch.check_time);
+		Assert.Equal(2 * Time.deltaTime, hackSearch.check_time);
 	}
 
 	[Fact]
