@@ -64,7 +64,6 @@ public class Load_Server_Info : MonoBehaviour {
 			
 			
 			XmlNodeList levelsList = xmlDoc.GetElementsByTagName("FORCE_ONLINE");
-			int count = 0;
 			foreach (XmlNode levelInfo in levelsList)
 			{
 				XmlNodeList levelcontent = levelInfo.ChildNodes;	
