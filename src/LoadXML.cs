@@ -30,13 +30,13 @@ public class LoadXML : MonoBehaviour
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.XmlResolver = null;
 			xmlDoc.LoadXml(www.text.Trim());
-			XmlNodeList levelsList = xmlDoc.GetElementsByTagName("ROOM");
-			foreach (XmlNode levelInfo in levelsList)
+			XmlNodeList roomList = xmlDoc.GetElementsByTagName("ROOM");
+			foreach (XmlNode room in roomList)
 			{
-				XmlNodeList levelcontent = levelInfo.ChildNodes;	
-				foreach(XmlNode levelsItens in levelcontent){
-					if(levelsItens.Name == "COUNT"){
-						int count = System.Convert.ToInt16(levelsItens.InnerText);	
+				XmlNodeList items = room.ChildNodes;	
+				foreach(XmlNode item in items){
+					if(item.Name == "COUNT"){
+						int count = System.Convert.ToInt16(item.InnerText);	
 						PlayerPrefs.SetInt("ROOM COUNT", count);
 						Debug.Log("ROOM COUNT: "+count);
 						

@@ -63,62 +63,62 @@ public class Load_Server_Info : MonoBehaviour {
 			}
 			
 			
-			XmlNodeList levelsList = xmlDoc.GetElementsByTagName("FORCE_ONLINE");
-			foreach (XmlNode levelInfo in levelsList)
+			XmlNodeList forceOnlineList = xmlDoc.GetElementsByTagName("FORCE_ONLINE");
+			foreach (XmlNode forceOnline in forceOnlineList)
 			{
-				XmlNodeList levelcontent = levelInfo.ChildNodes;	
-				foreach(XmlNode levelsItens in levelcontent){
+				XmlNodeList items = forceOnline.ChildNodes;	
+				foreach(XmlNode item in items){
 					
-					if(levelsItens.Name == "SERVER_VERSION_ANDROID" ){
-						float server_version_android = System.Convert.ToSingle(levelsItens.InnerText, System.Globalization.CultureInfo.InvariantCulture);	
+					if(item.Name == "SERVER_VERSION_ANDROID" ){
+						float server_version_android = System.Convert.ToSingle(item.InnerText, System.Globalization.CultureInfo.InvariantCulture);	
 						Debug.Log("SERVER_VERSION_ANDROID: "+server_version_android);	
 						if( Application.platform == RuntimePlatform.Android && server_version_android > SERVER_VERSION_ANDROID ){
 							this.Popup_Update();
 						}
-					}else if(levelsItens.Name == "SERVER_VERSION_IOS" ){
-						float server_version_ios = System.Convert.ToSingle(levelsItens.InnerText, System.Globalization.CultureInfo.InvariantCulture);	
+					}else if(item.Name == "SERVER_VERSION_IOS" ){
+						float server_version_ios = System.Convert.ToSingle(item.InnerText, System.Globalization.CultureInfo.InvariantCulture);	
 						Debug.Log("SERVER_VERSION_IOS: "+server_version_ios);	
 						if( Application.platform == RuntimePlatform.IPhonePlayer && server_version_ios > SERVER_VERSION_IOS ){
 							this.Popup_Update();
 						}
-					}else if(levelsItens.Name == "SERVER_COMBINE" ){
-						server_combine = System.Convert.ToInt16(levelsItens.InnerText);	
+					}else if(item.Name == "SERVER_COMBINE" ){
+						server_combine = System.Convert.ToInt16(item.InnerText);	
 						Debug.Log("server_combine: "+server_combine);	
 						ObscuredPrefs.SetInt("SERVER_COMBINE", server_combine);	
-					}else if(levelsItens.Name == "UNITY3D_ADS" ){
-						unity3d_ads = System.Convert.ToInt16(levelsItens.InnerText);	
+					}else if(item.Name == "UNITY3D_ADS" ){
+						unity3d_ads = System.Convert.ToInt16(item.InnerText);	
 						Debug.Log("UNITY3D_ADS: "+unity3d_ads);	
 						ObscuredPrefs.SetInt("UNITY3D_ADS_FLAG", unity3d_ads);	
-					}else if(levelsItens.Name == "ADMOB_INTERTITIAL" ){
-						admob_institial = System.Convert.ToInt16(levelsItens.InnerText);	
+					}else if(item.Name == "ADMOB_INTERTITIAL" ){
+						admob_institial = System.Convert.ToInt16(item.InnerText);	
 						Debug.Log("ADMOB_INTERTITIAL: "+admob_institial);	
 						ObscuredPrefs.SetInt("ADMOB_INTERTITIAL_FLAG", admob_institial);	
-					}else if(levelsItens.Name == "ADMOB_BANNER" ){
-						admob_banner = System.Convert.ToInt16(levelsItens.InnerText);	
+					}else if(item.Name == "ADMOB_BANNER" ){
+						admob_banner = System.Convert.ToInt16(item.InnerText);	
 						Debug.Log("ADMOB_BANNER: "+admob_banner);	
 						ObscuredPrefs.SetInt("ADMOB_BANNER_FLAG", admob_banner);	
-					}else if(levelsItens.Name == "SERVER_PERFORMANCE" ){
-						int SERVER_PERFORMANCE = System.Convert.ToInt16(levelsItens.InnerText);	
+					}else if(item.Name == "SERVER_PERFORMANCE" ){
+						int SERVER_PERFORMANCE = System.Convert.ToInt16(item.InnerText);	
 						Debug.Log("SERVER_PERFORMANCE: "+SERVER_PERFORMANCE);	
 						ObscuredPrefs.SetInt("SERVER_PERFORMANCE", SERVER_PERFORMANCE);	
-					}else if(levelsItens.Name == "HACK_FREE_MAX_POINT" ){
-						float HACK_FREE_MAX_POINT = System.Convert.ToInt64(levelsItens.InnerText);	
+					}else if(item.Name == "HACK_FREE_MAX_POINT" ){
+						float HACK_FREE_MAX_POINT = System.Convert.ToInt64(item.InnerText);	
 						Debug.Log("HACK_FREE_MAX_POINT: "+HACK_FREE_MAX_POINT);	
 						ObscuredPrefs.SetFloat("HACK_FREE_MAX_POINT", HACK_FREE_MAX_POINT);
-					}else if(levelsItens.Name == "HACK_FREE_MAX_POINT_21" ){
-						float HACK_FREE_MAX_POINT_21 = System.Convert.ToInt64(levelsItens.InnerText);	
+					}else if(item.Name == "HACK_FREE_MAX_POINT_21" ){
+						float HACK_FREE_MAX_POINT_21 = System.Convert.ToInt64(item.InnerText);	
 						Debug.Log("HACK_FREE_MAX_POINT_21: "+HACK_FREE_MAX_POINT_21);	
 						ObscuredPrefs.SetFloat("HACK_FREE_MAX_POINT_21", HACK_FREE_MAX_POINT_21);
-					}else if(levelsItens.Name == "HACK_FREE_MAX_POINT_41" ){
-						float HACK_FREE_MAX_POINT_41 = System.Convert.ToInt64(levelsItens.InnerText);	
+					}else if(item.Name == "HACK_FREE_MAX_POINT_41" ){
+						float HACK_FREE_MAX_POINT_41 = System.Convert.ToInt64(item.InnerText);	
 						Debug.Log("HACK_FREE_MAX_POINT_41: "+HACK_FREE_MAX_POINT_41);	
 						ObscuredPrefs.SetFloat("HACK_FREE_MAX_POINT_41", HACK_FREE_MAX_POINT_41);
-					}else if(levelsItens.Name == "HACK_FREE_MAX_POINT_71" ){
-						float HACK_FREE_MAX_POINT_71 = System.Convert.ToInt64(levelsItens.InnerText);	
+					}else if(item.Name == "HACK_FREE_MAX_POINT_71" ){
+						float HACK_FREE_MAX_POINT_71 = System.Convert.ToInt64(item.InnerText);	
 						Debug.Log("HACK_FREE_MAX_POINT_71: "+HACK_FREE_MAX_POINT_71);	
 						ObscuredPrefs.SetFloat("HACK_FREE_MAX_POINT_71", HACK_FREE_MAX_POINT_71);
-					}else if(levelsItens.Name == "HACK_PAY_MAX_POINT" ){
-						float HACK_PAY_MAX_POINT = System.Convert.ToInt64(levelsItens.InnerText);	
+					}else if(item.Name == "HACK_PAY_MAX_POINT" ){
+						float HACK_PAY_MAX_POINT = System.Convert.ToInt64(item.InnerText);	
 						Debug.Log("HACK_PAY_MAX_POINT: "+HACK_PAY_MAX_POINT);	
 						ObscuredPrefs.SetFloat("HACK_PAY_MAX_POINT", HACK_PAY_MAX_POINT);
 					}					
