@@ -10,10 +10,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests {
+public class GameTests {
 	static string Url(string file) { return new Uri(Path.Combine(AppContext.BaseDirectory, "server", file)).AbsoluteUri; }
 
-	public JobTests() {
+	public GameTests() {
 		SceneManager.LoadScene("Test");
 		PlayerPrefs.DeleteAll();
 		Application.platform = RuntimePlatform.Android;
